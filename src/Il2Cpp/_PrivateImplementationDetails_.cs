@@ -11,7 +11,7 @@ namespace Il2Cpp
 		/// Value type whose native name carries the data size of 165. The native class is resolved
 		/// by that exact name.
 		/// </summary>
-		[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit)]
+		[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 165)]
 		[Il2CppInterop.Common.Attributes.ObfuscatedName("<PrivateImplementationDetails>+__StaticArrayInitTypeSize=165")]
 		public struct ValueTypeNPrivateSealed0
 		{
@@ -26,7 +26,7 @@ namespace Il2Cpp
 		/// <summary>
 		/// Same pattern for the block of size 191.
 		/// </summary>
-		[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit)]
+		[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 191)]
 		[Il2CppInterop.Common.Attributes.ObfuscatedName("<PrivateImplementationDetails>+__StaticArrayInitTypeSize=191")]
 		public struct ValueTypeNPrivateSealed1
 		{
