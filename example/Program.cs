@@ -11,10 +11,11 @@ if (args.Length < 3)
 	return 1;
 }
 Game.DataFolder = args[0];
+var exported = Path.Combine(args[0], "export.vrm");
 var exporter = new VRM10RuntimeExporter();
 exporter.m_meta.Name = args[2];
 exporter.Export(new GameObject(args[1]));
-File.Copy(Path.Combine(args[0], "export.vrm"), Path.Combine(args[0], "model.vrm"), true);
+File.Copy(exported, Path.Combine(args[0], "model.vrm"), true);
 exporter.Load();
-Console.WriteLine($"export.vrm: {new FileInfo(Path.Combine(args[0], "export.vrm")).Length} bytes; loaded model: {exporter.m_model?.name}");
+Console.WriteLine($"export.vrm: {new FileInfo(exported).Length} bytes; loaded model: {exporter.m_model?.name}");
 return 0;
