@@ -45,7 +45,7 @@ namespace Il2CppUniVRM10.RuntimeExporterSample
 			IntPtr* ptr = null;
 			// The native return value is ignored because the method returns void. A native
 			// exception comes back through intPtr rather than being thrown.
-			IntPtr intPtr2 = IL2CPP.il2cpp_runtime_invoke(VRM10RuntimeExporter.NativeMethodInfoPtr_OnGUI_Private_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)ptr, ref intPtr);
+			IL2CPP.il2cpp_runtime_invoke(VRM10RuntimeExporter.NativeMethodInfoPtr_OnGUI_Private_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)ptr, ref intPtr);
 			// Rethrows any native exception as a managed one. Skipping this step would let a
 			// failed call look successful.
 			Il2CppException.RaiseExceptionIfNecessary(intPtr);
@@ -58,7 +58,7 @@ namespace Il2CppUniVRM10.RuntimeExporterSample
 			IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
 			IntPtr intPtr = default;
 			IntPtr* ptr = null;
-			IntPtr intPtr2 = IL2CPP.il2cpp_runtime_invoke(VRM10RuntimeExporter.NativeMethodInfoPtr_Load_Private_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)ptr, ref intPtr);
+			IL2CPP.il2cpp_runtime_invoke(VRM10RuntimeExporter.NativeMethodInfoPtr_Load_Private_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)ptr, ref intPtr);
 			Il2CppException.RaiseExceptionIfNecessary(intPtr);
 		}
 
@@ -71,7 +71,7 @@ namespace Il2CppUniVRM10.RuntimeExporterSample
 			// One slot per native parameter, in declaration order.
 			IntPtr* ptr = stackalloc IntPtr[1];
 			*ptr = IL2CPP.Il2CppObjectBaseToPtr(model);
-			IntPtr intPtr2 = IL2CPP.il2cpp_runtime_invoke(VRM10RuntimeExporter.NativeMethodInfoPtr_Export_Private_Void_GameObject_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)ptr, ref intPtr);
+			IL2CPP.il2cpp_runtime_invoke(VRM10RuntimeExporter.NativeMethodInfoPtr_Export_Private_Void_GameObject_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)ptr, ref intPtr);
 			Il2CppException.RaiseExceptionIfNecessary(intPtr);
 		}
 
@@ -92,7 +92,6 @@ namespace Il2CppUniVRM10.RuntimeExporterSample
 			// IntPtr.Zero stands in for the instance because the native method is static.
 			IntPtr intPtr2 = IL2CPP.il2cpp_runtime_invoke(VRM10RuntimeExporter.NativeMethodInfoPtr_ExportSimple_Private_Static_Il2CppStructArray_1_Byte_GameObject_VRM10ObjectMeta_0, IntPtr.Zero, (void**)ptr, ref intPtr);
 			Il2CppException.RaiseExceptionIfNecessary(intPtr);
-			IntPtr intPtr3 = intPtr2;
 			Il2CppStructArray<byte> il2CppStructArray;
 			// A zero native result maps to null instead of a wrapper around a zero pointer.
 			if (intPtr2 == IntPtr.Zero)
@@ -101,7 +100,7 @@ namespace Il2CppUniVRM10.RuntimeExporterSample
 			}
 			else
 			{
-				il2CppStructArray = Il2CppObjectPool.Get<Il2CppStructArray<byte>>(intPtr3);
+				il2CppStructArray = Il2CppObjectPool.Get<Il2CppStructArray<byte>>(intPtr2);
 			}
 			return il2CppStructArray;
 		}
@@ -114,7 +113,7 @@ namespace Il2CppUniVRM10.RuntimeExporterSample
 			IntPtr intPtr = default;
 			IntPtr* ptr = stackalloc IntPtr[1];
 			*ptr = IL2CPP.Il2CppObjectBaseToPtr(vrm);
-			IntPtr intPtr2 = IL2CPP.il2cpp_runtime_invoke(VRM10RuntimeExporter.NativeMethodInfoPtr_OnExported_Private_Void_glTF_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)ptr, ref intPtr);
+			IL2CPP.il2cpp_runtime_invoke(VRM10RuntimeExporter.NativeMethodInfoPtr_OnExported_Private_Void_glTF_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)ptr, ref intPtr);
 			Il2CppException.RaiseExceptionIfNecessary(intPtr);
 		}
 
@@ -129,7 +128,7 @@ namespace Il2CppUniVRM10.RuntimeExporterSample
 		{
 			IntPtr intPtr = default;
 			IntPtr* ptr = null;
-			IntPtr intPtr2 = IL2CPP.il2cpp_runtime_invoke(VRM10RuntimeExporter.NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)ptr, ref intPtr);
+			IL2CPP.il2cpp_runtime_invoke(VRM10RuntimeExporter.NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)ptr, ref intPtr);
 			Il2CppException.RaiseExceptionIfNecessary(intPtr);
 		}
 
@@ -302,7 +301,7 @@ namespace Il2CppUniVRM10.RuntimeExporterSample
 				IntPtr* ptr = null;
 				// Value-type methods take a pointer to the unboxed data, not the boxed object.
 				// Passing the box itself would make the method act on the wrong memory.
-				IntPtr intPtr2 = IL2CPP.il2cpp_runtime_invoke(VRM10RuntimeExporter._Load_d__3.NativeMethodInfoPtr_MoveNext_Private_Virtual_Final_New_Void_0, IL2CPP.il2cpp_object_unbox(IL2CPP.Il2CppObjectBaseToPtrNotNull(this)), (void**)ptr, ref intPtr);
+				IL2CPP.il2cpp_runtime_invoke(VRM10RuntimeExporter._Load_d__3.NativeMethodInfoPtr_MoveNext_Private_Virtual_Final_New_Void_0, IL2CPP.il2cpp_object_unbox(IL2CPP.Il2CppObjectBaseToPtrNotNull(this)), (void**)ptr, ref intPtr);
 				Il2CppException.RaiseExceptionIfNecessary(intPtr);
 			}
 
@@ -316,7 +315,7 @@ namespace Il2CppUniVRM10.RuntimeExporterSample
 				*ptr = IL2CPP.Il2CppObjectBaseToPtr(stateMachine);
 				// Same unboxed receiver as MoveNext. A null stateMachine is passed as a zero
 				// pointer.
-				IntPtr intPtr2 = IL2CPP.il2cpp_runtime_invoke(VRM10RuntimeExporter._Load_d__3.NativeMethodInfoPtr_SetStateMachine_Private_Virtual_Final_New_Void_IAsyncStateMachine_0, IL2CPP.il2cpp_object_unbox(IL2CPP.Il2CppObjectBaseToPtrNotNull(this)), (void**)ptr, ref intPtr);
+				IL2CPP.il2cpp_runtime_invoke(VRM10RuntimeExporter._Load_d__3.NativeMethodInfoPtr_SetStateMachine_Private_Virtual_Final_New_Void_IAsyncStateMachine_0, IL2CPP.il2cpp_object_unbox(IL2CPP.Il2CppObjectBaseToPtrNotNull(this)), (void**)ptr, ref intPtr);
 				Il2CppException.RaiseExceptionIfNecessary(intPtr);
 			}
 
