@@ -149,8 +149,8 @@ namespace Il2CppUniVRM10.RuntimeExporterSample
 			{
 				// The field address is this object's base pointer plus the field offset, queried
 				// from the runtime on every access.
-				IntPtr num = new IntPtr((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this).ToPointer() + (int)IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter.NativeFieldInfoPtr_m_meta));
-				IntPtr intPtr2 = *(IntPtr*)num.ToPointer();
+				IntPtr fieldPtr = new IntPtr((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this).ToPointer() + (int)IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter.NativeFieldInfoPtr_m_meta));
+				IntPtr intPtr2 = *(IntPtr*)fieldPtr.ToPointer();
 				VRM10ObjectMeta vrm10ObjectMeta;
 				if (intPtr2 == IntPtr.Zero)
 				{
@@ -175,8 +175,8 @@ namespace Il2CppUniVRM10.RuntimeExporterSample
 		{
 			get
 			{
-				IntPtr num = new IntPtr((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this).ToPointer() + (int)IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter.NativeFieldInfoPtr_m_model));
-				IntPtr intPtr2 = *(IntPtr*)num.ToPointer();
+				IntPtr fieldPtr = new IntPtr((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this).ToPointer() + (int)IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter.NativeFieldInfoPtr_m_model));
+				IntPtr intPtr2 = *(IntPtr*)fieldPtr.ToPointer();
 				GameObject gameObject;
 				if (intPtr2 == IntPtr.Zero)
 				{
@@ -237,13 +237,13 @@ namespace Il2CppUniVRM10.RuntimeExporterSample
 				get
 				{
 					// An int read straight from the field. No wrapper is involved.
-					IntPtr num = new IntPtr((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this).ToPointer() + (int)IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter._Load_d__3.NativeFieldInfoPtr___1__state));
-					return *(int*)num.ToPointer();
+					IntPtr fieldPtr = new IntPtr((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this).ToPointer() + (int)IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter._Load_d__3.NativeFieldInfoPtr___1__state));
+					return *(int*)fieldPtr.ToPointer();
 				}
 				set
 				{
-					IntPtr num = new IntPtr((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this).ToPointer() + (int)IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter._Load_d__3.NativeFieldInfoPtr___1__state));
-					*(int*)num.ToPointer() = value;
+					IntPtr fieldPtr = new IntPtr((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this).ToPointer() + (int)IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter._Load_d__3.NativeFieldInfoPtr___1__state));
+					*(int*)fieldPtr.ToPointer() = value;
 				}
 			}
 
@@ -251,10 +251,10 @@ namespace Il2CppUniVRM10.RuntimeExporterSample
 			{
 				get
 				{
-					IntPtr intPtr2 = new IntPtr((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this).ToPointer() + (int)IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter._Load_d__3.NativeFieldInfoPtr___t__builder));
+					IntPtr fieldPtr = new IntPtr((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this).ToPointer() + (int)IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter._Load_d__3.NativeFieldInfoPtr___t__builder));
 					// Boxing copies the builder's current value, so changes made to the returned
 					// object are not written back into the field.
-					return new AsyncVoidMethodBuilder(IL2CPP.il2cpp_value_box(Il2CppClassPointerStore<AsyncVoidMethodBuilder>.NativeClassPtr, intPtr2));
+					return new AsyncVoidMethodBuilder(IL2CPP.il2cpp_value_box(Il2CppClassPointerStore<AsyncVoidMethodBuilder>.NativeClassPtr, fieldPtr));
 				}
 			}
 
@@ -262,8 +262,8 @@ namespace Il2CppUniVRM10.RuntimeExporterSample
 			{
 				get
 				{
-					IntPtr num = new IntPtr((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this).ToPointer() + (int)IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter._Load_d__3.NativeFieldInfoPtr___4__this));
-					IntPtr intPtr2 = *(IntPtr*)num.ToPointer();
+					IntPtr fieldPtr = new IntPtr((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this).ToPointer() + (int)IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter._Load_d__3.NativeFieldInfoPtr___4__this));
+					IntPtr intPtr2 = *(IntPtr*)fieldPtr.ToPointer();
 					VRM10RuntimeExporter vrm10RuntimeExporter;
 					if (intPtr2 == IntPtr.Zero)
 					{
@@ -286,9 +286,9 @@ namespace Il2CppUniVRM10.RuntimeExporterSample
 			{
 				get
 				{
-					IntPtr intPtr2 = new IntPtr((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this).ToPointer() + (int)IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter._Load_d__3.NativeFieldInfoPtr___u__1));
+					IntPtr fieldPtr = new IntPtr((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this).ToPointer() + (int)IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter._Load_d__3.NativeFieldInfoPtr___u__1));
 					// Also a boxed copy, so a read never updates the stored awaiter.
-					return new TaskAwaiter<Vrm10Instance>(IL2CPP.il2cpp_value_box(Il2CppClassPointerStore<TaskAwaiter<Vrm10Instance>>.NativeClassPtr, intPtr2));
+					return new TaskAwaiter<Vrm10Instance>(IL2CPP.il2cpp_value_box(Il2CppClassPointerStore<TaskAwaiter<Vrm10Instance>>.NativeClassPtr, fieldPtr));
 				}
 			}
 
