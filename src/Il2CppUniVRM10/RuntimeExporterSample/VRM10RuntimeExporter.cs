@@ -149,7 +149,7 @@ namespace Il2CppUniVRM10.RuntimeExporterSample
 			{
 				// The field address is this object's base pointer plus the field offset, queried
 				// from the runtime on every access.
-				IntPtr fieldPtr = new IntPtr((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this).ToPointer() + (int)IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter.NativeFieldInfoPtr_m_meta));
+				IntPtr fieldPtr = new IntPtr((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this).ToPointer() + IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter.NativeFieldInfoPtr_m_meta));
 				IntPtr intPtr2 = *(IntPtr*)fieldPtr.ToPointer();
 				VRM10ObjectMeta vrm10ObjectMeta;
 				if (intPtr2 == IntPtr.Zero)
@@ -167,7 +167,7 @@ namespace Il2CppUniVRM10.RuntimeExporterSample
 				IntPtr intPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
 				// The write goes through the garbage collector's write barrier so the collector
 				// tracks the stored reference. A null value stores a zero pointer.
-				IL2CPP.il2cpp_gc_wbarrier_set_field(intPtr, new IntPtr((byte*)intPtr.ToPointer() + (int)IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter.NativeFieldInfoPtr_m_meta)), IL2CPP.Il2CppObjectBaseToPtr(value));
+				IL2CPP.il2cpp_gc_wbarrier_set_field(intPtr, new IntPtr((byte*)intPtr.ToPointer() + IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter.NativeFieldInfoPtr_m_meta)), IL2CPP.Il2CppObjectBaseToPtr(value));
 			}
 		}
 
@@ -175,7 +175,7 @@ namespace Il2CppUniVRM10.RuntimeExporterSample
 		{
 			get
 			{
-				IntPtr fieldPtr = new IntPtr((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this).ToPointer() + (int)IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter.NativeFieldInfoPtr_m_model));
+				IntPtr fieldPtr = new IntPtr((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this).ToPointer() + IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter.NativeFieldInfoPtr_m_model));
 				IntPtr intPtr2 = *(IntPtr*)fieldPtr.ToPointer();
 				GameObject gameObject;
 				if (intPtr2 == IntPtr.Zero)
@@ -191,7 +191,7 @@ namespace Il2CppUniVRM10.RuntimeExporterSample
 			set
 			{
 				IntPtr intPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-				IL2CPP.il2cpp_gc_wbarrier_set_field(intPtr, new IntPtr((byte*)intPtr.ToPointer() + (int)IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter.NativeFieldInfoPtr_m_model)), IL2CPP.Il2CppObjectBaseToPtr(value));
+				IL2CPP.il2cpp_gc_wbarrier_set_field(intPtr, new IntPtr((byte*)intPtr.ToPointer() + IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter.NativeFieldInfoPtr_m_model)), IL2CPP.Il2CppObjectBaseToPtr(value));
 			}
 		}
 
@@ -237,12 +237,12 @@ namespace Il2CppUniVRM10.RuntimeExporterSample
 				get
 				{
 					// An int read straight from the field. No wrapper is involved.
-					IntPtr fieldPtr = new IntPtr((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this).ToPointer() + (int)IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter._Load_d__3.NativeFieldInfoPtr___1__state));
+					IntPtr fieldPtr = new IntPtr((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this).ToPointer() + IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter._Load_d__3.NativeFieldInfoPtr___1__state));
 					return *(int*)fieldPtr.ToPointer();
 				}
 				set
 				{
-					IntPtr fieldPtr = new IntPtr((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this).ToPointer() + (int)IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter._Load_d__3.NativeFieldInfoPtr___1__state));
+					IntPtr fieldPtr = new IntPtr((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this).ToPointer() + IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter._Load_d__3.NativeFieldInfoPtr___1__state));
 					*(int*)fieldPtr.ToPointer() = value;
 				}
 			}
@@ -251,7 +251,7 @@ namespace Il2CppUniVRM10.RuntimeExporterSample
 			{
 				get
 				{
-					IntPtr fieldPtr = new IntPtr((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this).ToPointer() + (int)IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter._Load_d__3.NativeFieldInfoPtr___t__builder));
+					IntPtr fieldPtr = new IntPtr((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this).ToPointer() + IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter._Load_d__3.NativeFieldInfoPtr___t__builder));
 					// Boxing copies the builder's current value, so changes made to the returned
 					// object are not written back into the field.
 					return new AsyncVoidMethodBuilder(IL2CPP.il2cpp_value_box(Il2CppClassPointerStore<AsyncVoidMethodBuilder>.NativeClassPtr, fieldPtr));
@@ -262,7 +262,7 @@ namespace Il2CppUniVRM10.RuntimeExporterSample
 			{
 				get
 				{
-					IntPtr fieldPtr = new IntPtr((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this).ToPointer() + (int)IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter._Load_d__3.NativeFieldInfoPtr___4__this));
+					IntPtr fieldPtr = new IntPtr((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this).ToPointer() + IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter._Load_d__3.NativeFieldInfoPtr___4__this));
 					IntPtr intPtr2 = *(IntPtr*)fieldPtr.ToPointer();
 					VRM10RuntimeExporter vrm10RuntimeExporter;
 					if (intPtr2 == IntPtr.Zero)
@@ -278,7 +278,7 @@ namespace Il2CppUniVRM10.RuntimeExporterSample
 				set
 				{
 					IntPtr intPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-					IL2CPP.il2cpp_gc_wbarrier_set_field(intPtr, new IntPtr((byte*)intPtr.ToPointer() + (int)IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter._Load_d__3.NativeFieldInfoPtr___4__this)), IL2CPP.Il2CppObjectBaseToPtr(value));
+					IL2CPP.il2cpp_gc_wbarrier_set_field(intPtr, new IntPtr((byte*)intPtr.ToPointer() + IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter._Load_d__3.NativeFieldInfoPtr___4__this)), IL2CPP.Il2CppObjectBaseToPtr(value));
 				}
 			}
 
@@ -286,7 +286,7 @@ namespace Il2CppUniVRM10.RuntimeExporterSample
 			{
 				get
 				{
-					IntPtr fieldPtr = new IntPtr((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this).ToPointer() + (int)IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter._Load_d__3.NativeFieldInfoPtr___u__1));
+					IntPtr fieldPtr = new IntPtr((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this).ToPointer() + IL2CPP.il2cpp_field_get_offset(VRM10RuntimeExporter._Load_d__3.NativeFieldInfoPtr___u__1));
 					// Also a boxed copy, so a read never updates the stored awaiter.
 					return new TaskAwaiter<Vrm10Instance>(IL2CPP.il2cpp_value_box(Il2CppClassPointerStore<TaskAwaiter<Vrm10Instance>>.NativeClassPtr, fieldPtr));
 				}
